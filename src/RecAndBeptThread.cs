@@ -68,6 +68,8 @@ namespace E_Pass_Client
             setText2("");
             setText3("");
             setText4("");
+            setText5("");
+            setText6("");
             try
             {
                 CameraCaptureDialog camDial = new CameraCaptureDialog();
