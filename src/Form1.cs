@@ -28,12 +28,35 @@ namespace E_Pass_Client
             textBox.Invoke(new EventHandler(delegate { textBox.Text = text; }));
         }
 
-        private void setText1(string text) { setText(textBox1, text); }
-        private void setText2(string text) { setText(textBox2, text); }
-        private void setText3(string text) { setText(textBox3, text); }
-        private void setText4(string text) { setText(textBox4, text); }
-        private void setText5(string text) { setText(textBox5, text); }
-        private void setText6(string text) { setText(textBox6, text); }
+        private void setText1(string text)
+        {
+            setText(textBox1, text);
+        }
+
+        private void setText2(string text)
+        {
+            setText(textBox2, text);
+        }
+
+        private void setText3(string text)
+        {
+            setText(textBox3, text);
+        }
+
+        private void setText4(string text)
+        {
+            setText(textBox4, text);
+        }
+
+        private void setText5(string text)
+        {
+            setText(textBox5, text);
+        }
+
+        private void setText6(string text)
+        {
+            setText(textBox6, text);
+        }
 
         // Снимок
         private void menuItem1_Click(object sender, EventArgs e)
