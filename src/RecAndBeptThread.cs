@@ -93,6 +93,11 @@ namespace E_Pass_Client
                     byte[] data = new byte[size];
                     int size_read = fs.Read(data, 0, size);
                     fs.Close();
+                    // The bitmap holds the photo file open, so it is released before the file is
+                    // deleted.
+                    int width = bm.Width;
+                    int height = bm.Height;
+                    bm.Dispose();
                     // Both files are removed before decoding, so a failed decode leaves no image
                     // behind.
                     File.Delete("shot.bmp");
@@ -101,7 +106,7 @@ namespace E_Pass_Client
                     // The result is read as a length byte followed by that many ASCII bytes for
                     // Code 128, then the same layout for EAN. Each length is therefore at most
                     // 255.
-                    byte * res = (byte *)ImportRec.decode(data, bm.Width, bm.Height);
+                    byte * res = (byte *)ImportRec.decode(data, width, height);
                     int i=0;
                     // ищем код 128
                     byte code128_length = res[i++];
