@@ -91,7 +91,7 @@ namespace E_Pass_Client
                     // skips the header whatever its size.
                     fs.Seek(-size, SeekOrigin.End);
                     byte[] data = new byte[size];
-                    int size_read = fs.Read(data, 0, size);
+                    fs.Read(data, 0, size);
                     fs.Close();
                     // The bitmap holds the photo file open, so it is released before the file is
                     // deleted.
@@ -113,14 +113,14 @@ namespace E_Pass_Client
                     byte[] code128 = new byte[code128_length];
                     for(int j=0; j<code128_length; j++)
                         code128[j] = res[i++];
-                    string code128str = System.Text.Encoding.ASCII.GetString(code128, 0, (int)code128_length);
+                    string code128str = System.Text.Encoding.ASCII.GetString(code128, 0, code128_length);
 
                     // ищем код EAN
                     byte EAN_length = res[i++];
                     byte[] EAN = new byte[EAN_length];
                     for(int j=0; j<EAN_length; j++)
                         EAN[j] = res[i++];
-                    string EANstr = System.Text.Encoding.ASCII.GetString(EAN, 0, (int)EAN_length);
+                    string EANstr = System.Text.Encoding.ASCII.GetString(EAN, 0, EAN_length);
 
                     // если нашли код 128, то его обрабатываем
                     if(code128str != null && code128str.Length > 0 && code128str[0]>='0' && code128str[0]<='9')
