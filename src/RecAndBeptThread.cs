@@ -174,19 +174,19 @@ namespace E_Pass_Client
                     }
                 }
             }
-            catch(System.Web.Services.Protocols.SoapException ex)
+            catch(System.Web.Services.Protocols.SoapException)
             {
                 System.Windows.Forms.MessageBox.Show("Ошибка при обращении к серверу E-Pass", "Ошибка");
             }
-            catch(System.Net.WebException ex)
+            catch(System.Net.WebException)
             {
                 System.Windows.Forms.MessageBox.Show("Ошибка при обращении к серверу E-Pass", "Ошибка");
             }
-            catch(System.IO.IOException ex)
+            catch(System.IO.IOException)
             {
                 System.Windows.Forms.MessageBox.Show("Ошибка при работе с файлом со штрих кодом", "Ошибка");
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 System.Windows.Forms.MessageBox.Show("Ошибка при работе с камерой", "Ошибка");
             }
